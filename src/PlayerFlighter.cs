@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class PlayerFlighter : MonoBehaviour {
+	public GameObject ringIndicateArrow;
+}

@@ -1,0 +1,106 @@
+// Stand-ins for the ad SDKs the game's scripts call: Unity Ads, AdMob and Chartboost. No ad network is
+// reached: each keeps its own small state (initialized, loaded, cached) and logs what it shows.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace UnityEngine.Advertisements
+{
+    public enum ShowResult { Failed, Skipped, Finished }
+
+    public class ShowOptions
+    {
+        public bool pause;
+        public Action<ShowResult> resultCallback;
+    }
+
+    public static class Advertisement
+    {
+        static bool initialized;
+
+        public static bool isSupported => true;
+        public static bool allowPrecache;
+
+        public static void Initialize(string appId, bool testMode)
+        {
+            initialized = true;
+            Debug.Log("Unity Ads Initialize: " + appId);
+        }
+
+        /// <summary>Shows an ad once initialized; the callback hears how it ended.</summary>
+        public static void Show(string zoneId, ShowOptions options)
+        {
+            if (initialized) Debug.Log("Unity Ads Show");
+            options?.resultCallback?.Invoke(initialized ? ShowResult.Finished : ShowResult.Failed);
+        }
+    }
+}
+
+namespace GoogleMobileAds.Api
+{
+    public class AdRequest
+    {
+        public class Builder
+        {
+            public AdRequest Build() => new AdRequest();
+        }
+    }
+
+    public class InterstitialAd
+    {
+        readonly string adUnitId;
+        bool loaded;
+
+        public InterstitialAd(string adUnitId) => this.adUnitId = adUnitId;
+
+        public void LoadAd(AdRequest request)
+        {
+            loaded = true;
+            Debug.Log("AdMob LoadAd: " + adUnitId);
+        }
+
+        public bool IsLoaded() => loaded;
+
+        public void Show()
+        {
+            if (!loaded) return;
+            loaded = false;
+            Debug.Log("AdMob Show: " + adUnitId);
+        }
+    }
+}
+
+namespace ChartboostSDK
+{
+    public sealed class CBLocation
+    {
+        public static readonly CBLocation HomeScreen = new CBLocation("Home Screen");
+        readonly string name;
+
+        CBLocation(string name) => this.name = name;
+
+        public override string ToString() => name;
+    }
+
+    /// <summary>Safe to call from a timer's thread.</summary>
+    public static class Chartboost
+    {
+        static readonly HashSet<CBLocation> cached = new HashSet<CBLocation>();
+
+        public static void cacheInterstitial(CBLocation location)
+        {
+            lock (cached) cached.Add(location);
+        }
+
+        public static bool hasInterstitial(CBLocation location)
+        {
+            lock (cached) return cached.Contains(location);
+        }
+
+        public static void showInterstitial(CBLocation location)
+        {
+            lock (cached)
+                if (cached.Remove(location)) Debug.Log("Chartboost showInterstitial: " + location);
+        }
+    }
+}
