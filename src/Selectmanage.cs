@@ -97,7 +97,6 @@ public class Selectmanage : MonoBehaviour {
 				panel1.SetActive (false);
 						panel2.SetActive (true);
 						moreGamersListenerPrefab.SetActive (true);
-						panel2.SetActive (false);
 						for (int i=0; i<PlayerPrefs.GetInt("planebombing")+1; i++)
 						{			
 							ubtt[i].normalSprite="Level"+(i+1).ToString();
