@@ -79,8 +79,7 @@ public static class Program
 
     static void Click(string name, string[] args)
     {
-        var (script, method) = PlayerLoop.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<MonoBehaviour>())
-            .Select(s => (s, m: s.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)))
+        var (script, method) = PlayerLoop.Behaviours().Select(s => (s, m: s.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)))
             .FirstOrDefault(x => x.m != null && x.m.GetParameters().Length == args.Length);
         if (method == null) throw new ArgumentException("no active script has " + name);
         PlayerLoop.Invoke(script, method, method.GetParameters().Select((p, i) =>

@@ -36,7 +36,8 @@ namespace UnityEngine
 
         internal static List<GameObject> Active() => objects.Where(g => g.activeInHierarchy).ToList();
 
-        static List<MonoBehaviour> Behaviours() => Active().SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList();
+        /// <summary>The scripts on active objects.</summary>
+        public static List<MonoBehaviour> Behaviours() => Active().SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList();
 
         /// <summary>Destroys every object of the scene, builds the named one and starts it.</summary>
         public static void Open(string scene)
