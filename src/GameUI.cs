@@ -514,6 +514,8 @@ public class GameUI : MonoBehaviour {
 				// timeLimit is counted down in place, so the array holds the time remaining.
 				// Reloading the scene restores the serialized values.
 				if(timeLimit[GlobalScripts.CurrLevelIndex]<=0.0f) {
+				// Runs once: the fail mode set below, or set earlier by a crash, keeps it from repeating.
+				if(GlobalScripts.Mode != GlobalScripts.CurrGameMode.IN_GAME_FAIL) {
 				var ao = new UnityEngine.Advertisements.ShowOptions();
 				ao.pause = true;
 				ao.resultCallback = delegate(ShowResult result) {};
@@ -528,6 +530,7 @@ public class GameUI : MonoBehaviour {
 				timeAudioSource.Stop();
 				
 				isTimeAudio=false;
+				}
 
 					} else {
 					
@@ -613,6 +616,10 @@ public class GameUI : MonoBehaviour {
 			GlobalScripts.Mode=GlobalScripts.CurrGameMode.IN_GAME_RUNNING;
 		
 			Time.timeScale = 1f;
+
+			if(play)
+			{
+				play.Active=true;}
 	
 			radarSystem.SetActive(true);
 	
@@ -652,10 +659,16 @@ public class GameUI : MonoBehaviour {
 			}
 	
 			/// <summary>
-			/// These flags are static, so they outlive the scene load and must be cleared here.
+			/// These flags, the volume and the time scale are global, so they outlive the scene load
+			/// and must be cleared or restored here.
 			/// </summary>
 			public void Replay_Button() {
 		
+				if(GlobalScripts.soundBool){
+					AudioListener.volume = 1.0f;
+					}
+				Time.timeScale = 1f;
+
 				GlobalScripts.Levelsuccesflag=false;
 
 			GlobalScripts.LanddingSuccesFlag = false;
@@ -667,6 +680,8 @@ public class GameUI : MonoBehaviour {
 				}
 
 			public void Menu_Button() {
+
+				Time.timeScale = 1f;
 
 				Application.LoadLevel(0);
 

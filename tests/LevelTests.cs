@@ -49,6 +49,8 @@ public class LevelTests : Game
         Run("wait 10");
         Assert.Equal((3, 1), (Logged("AudioSource Play: warning"), Logged("Unity Ads Show")));
         Assert.Equal(("Time Over!", true), (Get<UILabel>("failedText").text, Find("Dead_Panel").activeSelf));
+        // The time-over branch, which prints this, runs once.
+        Assert.Equal(1, Logged("gggg"));
     }
 
     [Fact]
@@ -61,7 +63,7 @@ public class LevelTests : Game
             Assert.Equal(("Pause_Panel", 0f, 0f, false), (Visible(Hud), Time.timeScale, AudioListener.volume, Get<PlayerController>("PlayerController").Active));
             Assert.Contains("There is a security base", Get<UILabel>("berifLabel").text);
             Run(resume);
-            Assert.Equal(("telescope Every_Panel radarSystem Speed_Panel", 1f, 1f), (Visible(Hud), Time.timeScale, AudioListener.volume));
+            Assert.Equal(("telescope Every_Panel radarSystem Speed_Panel", 1f, 1f, true), (Visible(Hud), Time.timeScale, AudioListener.volume, Get<PlayerController>("PlayerController").Active));
         }
     }
 
@@ -119,12 +121,16 @@ public class LevelTests : Game
         Assert.Equal(("Level2", 1f, 1f), (Get<UILabel>("levelLabel").text, Time.timeScale, AudioListener.volume));
         Run("key Escape", "click GameOver", "click Replay_Button");
         Assert.Equal(("Level2", false), (Get<UILabel>("levelLabel").text, Find("Dead_Panel").activeSelf));
+        Run("key Escape", "click StopFunc", "click Replay_Button");
+        Assert.Equal(("Level2", 1f), (Get<UILabel>("levelLabel").text, AudioListener.volume));
         Run("click StopFunc", "click Main_Button");
         Assert.Equal(("LevelSelect", 1f), (Application.loadedLevelName, Time.timeScale));
         Run("click Play_Button");
         Assert.Equal("Level2", Get<UIButton>("2").normalSprite);
-        Run("load AllLevels", "click Menu_Button");
+        Run("load AllLevels", "key Escape", "click StopFunc", "click Menu_Button");
         Assert.Equal("Splash", Application.loadedLevelName);
+        Run("wait 4");
+        Assert.Equal("LevelSelect", Application.loadedLevelName);
     }
 
     [Fact]
