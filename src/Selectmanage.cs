@@ -39,7 +39,7 @@ public class Selectmanage : MonoBehaviour {
 			panel2.SetActive(false);
 			panelExit.SetActive(true);
 			panel1.SetActive(false);
-			isnative=true;
+			isnative=false;
 		}else if(Input.GetKeyDown(KeyCode.Escape))
 		{
 
@@ -128,6 +128,7 @@ public class Selectmanage : MonoBehaviour {
 	{
 		panelExit.SetActive (false);
 		panel1.SetActive (true);
+		isnative=true;
 	}
 
 	public void sound_Button() 
