@@ -8,6 +8,9 @@ public class AdmobScript : MonoBehaviour
 
     public bool showAd;
 
+    // Set when the last request failed; the SDK does not load again on its own.
+    bool loadFailed;
+
     void Start()
     {
         RequestInterstitial();
@@ -23,6 +26,10 @@ public class AdmobScript : MonoBehaviour
     public void adsshow()
     {
 
+        if (loadFailed)
+        {
+            RequestInterstitial();
+        }
         showAd = true;
 
     }
@@ -31,7 +38,8 @@ public class AdmobScript : MonoBehaviour
         string adUnitId = "ca-app-pub-0000000000000000/0000000000";
         interstitial = new InterstitialAd(adUnitId);
 
-        interstitial = new InterstitialAd(adUnitId);
+        loadFailed = false;
+        interstitial.OnAdFailedToLoad += delegate { loadFailed = true; };
         // create empty ad request
 
         AdRequest request = new AdRequest.Builder().Build ();

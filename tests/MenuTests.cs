@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Threading;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
@@ -125,6 +126,16 @@ public class MenuTests : Game
     {
         Run("load LevelSelect", "wait 0.1");
         Assert.Equal(1, Logged("AdMob LoadAd"));
+        Run("click adsshow");
+        Assert.Equal((1, 2), (Logged("AdMob Show"), Logged("AdMob LoadAd")));
+    }
+
+    [Fact]
+    public void AdMobRequestsAgainWhenTheLoadFailed()
+    {
+        InterstitialAd.Offline = true;
+        Run("load LevelSelect", "wait 0.1");
+        InterstitialAd.Offline = false;
         Run("click adsshow");
         Assert.Equal((1, 2), (Logged("AdMob Show"), Logged("AdMob LoadAd")));
     }

@@ -46,17 +46,28 @@ namespace GoogleMobileAds.Api
         }
     }
 
+    public class AdFailedToLoadEventArgs : EventArgs
+    {
+        public string Message;
+    }
+
     public class InterstitialAd
     {
+        /// <summary>While set, loads fail as with no network.</summary>
+        public static bool Offline;
+
         readonly string adUnitId;
         bool loaded;
+
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
         public InterstitialAd(string adUnitId) => this.adUnitId = adUnitId;
 
         public void LoadAd(AdRequest request)
         {
-            loaded = true;
+            loaded = !Offline;
             Debug.Log("AdMob LoadAd: " + adUnitId);
+            if (Offline) OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "Network Error" });
         }
 
         public bool IsLoaded() => loaded;
