@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Threading;
 using ChartboostSDK;
 
 /// <summary>
@@ -10,6 +11,9 @@ public class TimerHandler : MonoBehaviour
 {
 	
 	public static System.Timers.Timer aTime;
+
+	// Unity's main thread, where the ad SDK is called.
+	static SynchronizationContext mainThread;
 
 	public void StartInvokeRepeating()
 	{
@@ -42,6 +46,7 @@ public class TimerHandler : MonoBehaviour
 	public static void SetTimer()
 	{
 		
+		mainThread = SynchronizationContext.Current;
 		if (aTime == null) {
 			aTime = new System.Timers.Timer (1000);
 		}
@@ -53,10 +58,14 @@ public class TimerHandler : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Raised on a thread-pool thread, not Unity's main thread.
+	/// Raised on a thread-pool thread, which hands it on to Unity's main thread.
 	/// </summary>
 	private static void OnTimedEvent(System.Object source, System.Timers.ElapsedEventArgs e)
 	{
+		if (SynchronizationContext.Current != mainThread) {
+			mainThread.Post(delegate { OnTimedEvent(source, e); }, null);
+			return;
+		}
 		
 		print ("Chartboost Time Event");
 		

@@ -151,11 +151,12 @@ public class MenuTests : Game
     }
 
     [Fact]
-    public void ChartboostTimerShowsOneAdFromItsThread()
+    public void ChartboostTimerShowsOneAdOnTheMainThread()
     {
         Run("load LevelSelect", "click SetTimer");
-        // The first tick caches an ad, the next shows it and stops the timer.
-        Assert.True(SpinWait.SpinUntil(() => !TimerHandler.aTime.Enabled, 5000));
+        // The timer's thread hands each tick to the frames: the first caches an ad, the next shows
+        // it and stops the timer.
+        Assert.True(SpinWait.SpinUntil(() => { Run("wait 0.017"); Thread.Sleep(10); return !TimerHandler.aTime.Enabled; }, 5000));
         Assert.Equal(1, Logged("Chartboost showInterstitial"));
     }
 }

@@ -2,6 +2,7 @@
 // reached: each keeps its own small state (initialized, loaded, cached) and logs what it shows.
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using UnityEngine;
 
 namespace UnityEngine.Advertisements
@@ -93,25 +94,21 @@ namespace ChartboostSDK
         public override string ToString() => name;
     }
 
-    /// <summary>Safe to call from a timer's thread.</summary>
+    /// <summary>As with the SDK, it may be called on the engine's main thread only.</summary>
     public static class Chartboost
     {
         static readonly HashSet<CBLocation> cached = new HashSet<CBLocation>();
 
-        public static void cacheInterstitial(CBLocation location)
-        {
-            lock (cached) cached.Add(location);
-        }
+        static HashSet<CBLocation> Cached => Thread.CurrentThread == PlayerLoop.mainThread ? cached
+            : throw new InvalidOperationException("Chartboost can only be called from the main thread");
 
-        public static bool hasInterstitial(CBLocation location)
-        {
-            lock (cached) return cached.Contains(location);
-        }
+        public static void cacheInterstitial(CBLocation location) => Cached.Add(location);
+
+        public static bool hasInterstitial(CBLocation location) => Cached.Contains(location);
 
         public static void showInterstitial(CBLocation location)
         {
-            lock (cached)
-                if (cached.Remove(location)) Debug.Log("Chartboost showInterstitial: " + location);
+            if (Cached.Remove(location)) Debug.Log("Chartboost showInterstitial: " + location);
         }
     }
 }

@@ -1,11 +1,13 @@
 // Stand-in for the Unity engine's player loop (not Unity's API): the scene's objects, the build list
 // and the host's scene builder, and one frame at a time of Awake, Start, Update, invokes, coroutines
-// and scene loads. The host presses keys and sends triggers.
+// and scene loads, with work that other threads post to the main thread. The host presses keys and
+// sends triggers.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 
 namespace UnityEngine
 {
@@ -17,6 +19,27 @@ namespace UnityEngine
         public float at, repeat;
     }
 
+    /// <summary>The main thread's context while scripts run: what other threads post runs in the next frame.</summary>
+    internal sealed class MainThreadContext : SynchronizationContext
+    {
+        readonly Queue<(SendOrPostCallback, object)> posted = new Queue<(SendOrPostCallback, object)>();
+
+        public override void Post(SendOrPostCallback work, object state)
+        {
+            lock (posted) posted.Enqueue((work, state));
+        }
+
+        internal List<(SendOrPostCallback, object)> Take()
+        {
+            lock (posted)
+            {
+                var all = posted.ToList();
+                posted.Clear();
+                return all;
+            }
+        }
+    }
+
     public static class PlayerLoop
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
@@ -24,6 +47,8 @@ namespace UnityEngine
         internal static HashSet<KeyCode> down = new HashSet<KeyCode>();
         static HashSet<KeyCode> pressed = new HashSet<KeyCode>();
         internal static string requested;
+        internal static Thread mainThread;
+        static readonly MainThreadContext context = new MainThreadContext();
 
         /// <summary>Scene names, index 0 first.</summary>
         public static string[] BuildList;
@@ -42,6 +67,7 @@ namespace UnityEngine
         /// <summary>Destroys every object of the scene, builds the named one and starts it.</summary>
         public static void Open(string scene)
         {
+            mainThread = Thread.CurrentThread;
             foreach (var g in objects.ToList()) Object.Destroy(g);
             Application.loadedLevelName = scene;
             BuildScene(scene);
@@ -71,6 +97,7 @@ namespace UnityEngine
             Debug.NextFrame();
             Begin();
             foreach (var b in Behaviours().Where(b => b && b.enabled)) Call(b, "Update");
+            foreach (var (work, state) in context.Take()) Invoke(work.Target, work.Method, state);
             foreach (var t in timed.ToList())
             {
                 if (!t.owner) timed.Remove(t);
@@ -118,6 +145,8 @@ namespace UnityEngine
         /// <summary>As Unity does, an exception in a script is logged and the game goes on.</summary>
         public static void Invoke(object target, MethodInfo method, params object[] args)
         {
+            var outside = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(context);
             try
             {
                 method?.Invoke(target, args);
@@ -125,6 +154,10 @@ namespace UnityEngine
             catch (TargetInvocationException e)
             {
                 Debug.Log(e.InnerException.GetType().Name + ": " + e.InnerException.Message);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(outside);
             }
         }
     }
