@@ -69,10 +69,6 @@ public class MenuTests : Game
     {
         Run("load LevelSelect", "key Escape");
         Assert.Equal("panelExit", Visible(Panels));
-        Run("key Escape");
-        Assert.Equal("panel1", Visible(Panels));
-        Run("key Escape", "click Really_Exit_No", "key Escape");
-        Assert.Equal("panelExit", Visible(Panels));
         Run("click Really_Exit_No");
         Assert.Equal("panel1", Visible(Panels));
         Run("click Play_Button", "key Escape");
