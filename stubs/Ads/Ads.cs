@@ -99,7 +99,7 @@ namespace ChartboostSDK
     {
         static readonly HashSet<CBLocation> cached = new HashSet<CBLocation>();
 
-        static HashSet<CBLocation> Cached => Thread.CurrentThread == PlayerLoop.mainThread ? cached
+        static HashSet<CBLocation> Cached => SynchronizationContext.Current is MainThreadContext ? cached
             : throw new InvalidOperationException("Chartboost can only be called from the main thread");
 
         public static void cacheInterstitial(CBLocation location) => Cached.Add(location);

@@ -47,7 +47,6 @@ namespace UnityEngine
         internal static HashSet<KeyCode> down = new HashSet<KeyCode>();
         static HashSet<KeyCode> pressed = new HashSet<KeyCode>();
         internal static string requested;
-        internal static Thread mainThread;
         static readonly MainThreadContext context = new MainThreadContext();
 
         /// <summary>Scene names, index 0 first.</summary>
@@ -67,7 +66,6 @@ namespace UnityEngine
         /// <summary>Destroys every object of the scene, builds the named one and starts it.</summary>
         public static void Open(string scene)
         {
-            mainThread = Thread.CurrentThread;
             foreach (var g in objects.ToList()) Object.Destroy(g);
             Application.loadedLevelName = scene;
             BuildScene(scene);
