@@ -267,16 +267,16 @@ public class GameUI : MonoBehaviour {
 				
 				if(Input.GetKeyDown(KeyCode.Escape)) {
 				
-					// Escape skips the briefing while in GameReady. During play, Mode value 2
-					// resumes and any other value pauses.
-					if((int)GlobalScripts.gameState == (int)GlobalScripts.GameState.GameReady) {
+					// Escape skips the briefing while in GameReady. During play, it resumes a
+					// stopped game and pauses any other.
+					if(GlobalScripts.gameState == GlobalScripts.GameState.GameReady) {
 				
 					GamePlay();
 				
 				}
 					else  if(GlobalScripts.gameState == GlobalScripts.GameState.GamePlaying){
 					
-					if((int)GlobalScripts.Mode != 2){
+					if(GlobalScripts.Mode != GlobalScripts.CurrGameMode.IN_GAME_STOPPED){
 				
 						StopFunc();
 					} else {
@@ -286,7 +286,7 @@ public class GameUI : MonoBehaviour {
 				}
 			}
 				
-				if((int)GlobalScripts.gameState == (int)GlobalScripts.GameState.GameReady) {
+				if(GlobalScripts.gameState == GlobalScripts.GameState.GameReady) {
 				
 				// Starts play on its own once the 20-second briefing time runs out.
 				if(Logo_time < 0f) {
@@ -372,7 +372,7 @@ public class GameUI : MonoBehaviour {
 			
 				// isWinShow makes this pause screen build once per pause. Resume_Button clears the
 				// flag so the next pause can show it again.
-				if(GlobalScripts.Mode==GlobalScripts.CurrGameMode.IN_GAME_STOPPED && (int)GlobalScripts.Mode != (int)GlobalScripts.CurrGameMode.IN_GAME_FAIL
+				if(GlobalScripts.Mode==GlobalScripts.CurrGameMode.IN_GAME_STOPPED && GlobalScripts.Mode != GlobalScripts.CurrGameMode.IN_GAME_FAIL
 					
 					&& !isWinShow) {
 		

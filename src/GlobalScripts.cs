@@ -3,7 +3,6 @@
 /// </summary>
 public static class GlobalScripts {
 
-	// IN_GAME_STOPPED is 2: GameUI's Escape reads that value as paused.
 	public enum CurrGameMode { IN_GAME_RUNNING, IN_GAME_FAIL, IN_GAME_STOPPED }
 
 	public enum GameState { GameReady, GamePlaying }
