@@ -156,7 +156,7 @@ public class GameUI : MonoBehaviour {
 	
 		private float fadeTimer = 1f;
 	
-		private bool isWinShow = false;
+		private bool isPanelShown = false;
 	
 		public bool showRingDirection = false;
 	
@@ -338,7 +338,7 @@ public class GameUI : MonoBehaviour {
 					
 					&&timeLimit[GlobalScripts.CurrLevelIndex]<=60f
 					
-					&&GlobalScripts.LevelTargetCount>0&&!isWinShow)
+					&&GlobalScripts.LevelTargetCount>0&&!isPanelShown)
 					
 				{
 		
@@ -370,13 +370,13 @@ public class GameUI : MonoBehaviour {
 			
 	
 			
-				// isWinShow makes this pause screen build once per pause. Resume_Button clears the
+				// isPanelShown makes this pause screen build once per pause. Resume_Button clears the
 				// flag so the next pause can show it again.
 				if(GlobalScripts.Mode==GlobalScripts.CurrGameMode.IN_GAME_STOPPED && GlobalScripts.Mode != GlobalScripts.CurrGameMode.IN_GAME_FAIL
 					
-					&& !isWinShow) {
+					&& !isPanelShown) {
 		
-				isWinShow = true;
+				isPanelShown = true;
 			
 
 				
@@ -408,14 +408,14 @@ public class GameUI : MonoBehaviour {
 				Time.timeScale=0.0f;
 
 			
-		} else if(GlobalScripts.Mode == GlobalScripts.CurrGameMode.IN_GAME_FAIL && !isWinShow){
+		} else if(GlobalScripts.Mode == GlobalScripts.CurrGameMode.IN_GAME_FAIL && !isPanelShown){
 
-				// isWinShow keeps the ad and the failure screen from repeating every frame.
-				var ao = new UnityEngine.Advertisements.ShowOptions();
-				ao.pause = true;
-				ao.resultCallback = delegate(ShowResult result) {};
-				Advertisement.Show(null, ao);
-				isWinShow = true;
+				// isPanelShown keeps the ad and the failure screen from repeating every frame.
+				var options = new UnityEngine.Advertisements.ShowOptions();
+				options.pause = true;
+				options.resultCallback = delegate(ShowResult result) {};
+				Advertisement.Show(null, options);
+				isPanelShown = true;
 			
 			
 
@@ -457,14 +457,14 @@ public class GameUI : MonoBehaviour {
 		
 		
 		
-			// Success runs once because of isWinShow. The time scale stays at 0 until a button
+			// Success runs once because of isPanelShown. The time scale stays at 0 until a button
 			// restores it.
-			if(GlobalScripts.Levelsuccesflag&!isWinShow) {
-				var ao = new UnityEngine.Advertisements.ShowOptions();
-				ao.pause = true;
-				ao.resultCallback = delegate(ShowResult result) {};
-				Advertisement.Show(null, ao);
-				isWinShow = true;
+			if(GlobalScripts.Levelsuccesflag&!isPanelShown) {
+				var options = new UnityEngine.Advertisements.ShowOptions();
+				options.pause = true;
+				options.resultCallback = delegate(ShowResult result) {};
+				Advertisement.Show(null, options);
+				isPanelShown = true;
 	
 				if(play)
 				{
@@ -516,11 +516,11 @@ public class GameUI : MonoBehaviour {
 				if(timeLimit[GlobalScripts.CurrLevelIndex]<=0.0f) {
 				// Runs once: the fail mode set below, or set earlier by a crash, keeps it from repeating.
 				if(GlobalScripts.Mode != GlobalScripts.CurrGameMode.IN_GAME_FAIL) {
-				var ao = new UnityEngine.Advertisements.ShowOptions();
-				ao.pause = true;
-				ao.resultCallback = delegate(ShowResult result) {};
-				Advertisement.Show(null, ao);
-				print ("gggg  "+isWinShow);
+				var options = new UnityEngine.Advertisements.ShowOptions();
+				options.pause = true;
+				options.resultCallback = delegate(ShowResult result) {};
+				Advertisement.Show(null, options);
+				print ("gggg  "+isPanelShown);
 
 			
 				GlobalScripts.failedText="Time Over!";
@@ -602,7 +602,7 @@ public class GameUI : MonoBehaviour {
 	/// is enabled.
 	/// </summary>
 	public void Resume_Button() {
-		isWinShow = false;
+		isPanelShown = false;
 		if(GlobalScripts.soundBool){
 			
 			AudioListener.volume = 1.0f;
