@@ -211,8 +211,6 @@ public class GameUI : MonoBehaviour {
 
 				GlobalScripts.landdingfindFlag=false;
 			
-				GameManager gameManInstance = (GameManager)GameObject.FindObjectOfType(typeof(GameManager));
-		
 				play = (PlayerController)GameObject.FindObjectOfType(typeof(PlayerController));
 		
 				flsystem = (FlightSystem)GameObject.FindObjectOfType(typeof(FlightSystem));
@@ -235,13 +233,9 @@ public class GameUI : MonoBehaviour {
 				string timeText = "00:00:00";
 				int minutes = (int)sec/60;
 				int seconds = (int)sec - minutes*60;
-				int hundredths = (int)((sec - (int)sec)*100);
 			
 			
 				string S;
-				string SD = hundredths.ToString();
-				if(hundredths < 10){
-					SD = "0"+hundredths.ToString();}
 			
 				S = seconds.ToString();
 				if(seconds < 10){

@@ -61,7 +61,6 @@ public static class Scenes
         Add<EnemyIndicator>("EnemyIndicator");
         Add<PlayerController>("PlayerController").Active = true;
         Add<FlightSystem>("FlightSystem");
-        Add<GameManager>("GameManager");
 
         var ui = Add<GameUI>("GameUI");
         ui.gameObject.AddComponent<AudioSource>();
