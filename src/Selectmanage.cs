@@ -16,7 +16,7 @@ public class Selectmanage : MonoBehaviour {
 	public UISprite lock_img;
 	public UISprite show_img;
 	public GameObject loading_Obj;
-	bool isnative=true;
+	bool isMainPanelShown=true;
 	void Start () {
 				moreGamersListenerPrefab.SetActive (false);
 						tarwater = (TasharenWater)FindObjectOfType (typeof(TasharenWater));
@@ -34,12 +34,12 @@ public class Selectmanage : MonoBehaviour {
 	void Update()
 	{
 
-		if(Input.GetKeyDown(KeyCode.Escape)&&isnative)
+		if(Input.GetKeyDown(KeyCode.Escape)&&isMainPanelShown)
 		{
 			panel2.SetActive(false);
 			panelExit.SetActive(true);
 			panel1.SetActive(false);
-			isnative=false;
+			isMainPanelShown=false;
 		}else if(Input.GetKeyDown(KeyCode.Escape))
 		{
 
@@ -47,25 +47,23 @@ public class Selectmanage : MonoBehaviour {
 				panel2.SetActive(false);
 				panelExit.SetActive(false);
 				panel1.SetActive(true);
-				isnative=true;
+				isMainPanelShown=true;
 		
 		}
 	}
 
 	public void levelselect(UIButton uibutton)
 	{
-		int tmp=0;
-
 		// Each level button's name must be its level number; Convert.ToInt32 throws on a name that
 		// is not numeric.
-		tmp=System.Convert.ToInt32(uibutton.name);
+		int level=System.Convert.ToInt32(uibutton.name);
 		
 		// Level 1 is always open; level n opens once the saved "planebombing" value is at least
 		// n-1. With a saved 2, levels 1 to 3 can start.
-		if(tmp==1 || PlayerPrefs.GetInt("planebombing")>=(tmp-1))
+		if(level==1 || PlayerPrefs.GetInt("planebombing")>=(level-1))
 		{
 			// CurrLevelIndex is zero-based.
-			GlobalScripts.CurrLevelIndex=tmp-1;
+			GlobalScripts.CurrLevelIndex=level-1;
 			Level_Start();
 		}
 		
@@ -85,7 +83,7 @@ public class Selectmanage : MonoBehaviour {
 	{
 		panel2.SetActive(false);
 		panel1.SetActive(true);
-		isnative=true;
+		isMainPanelShown=true;
 	}
 
 	public void Play_Button() 
@@ -93,7 +91,7 @@ public class Selectmanage : MonoBehaviour {
 				GlobalScripts.Start_splash = false;
 
 		// While the picker is open, Escape returns to panel1 instead of opening the exit panel.
-		isnative=false;
+		isMainPanelShown=false;
 				panel1.SetActive (false);
 						panel2.SetActive (true);
 						moreGamersListenerPrefab.SetActive (true);
@@ -115,7 +113,7 @@ public class Selectmanage : MonoBehaviour {
 	{
 		panelExit.SetActive (true);	
 		panel1.SetActive (false);
-		isnative=false;
+		isMainPanelShown=false;
 	}
 
 	public void Really_Exit() 
@@ -128,7 +126,7 @@ public class Selectmanage : MonoBehaviour {
 	{
 		panelExit.SetActive (false);
 		panel1.SetActive (true);
-		isnative=true;
+		isMainPanelShown=true;
 	}
 
 	public void sound_Button() 
